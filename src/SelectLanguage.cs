@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class SelectLanguage : MonoBehaviour {
+
+	/// <summary>
+	/// The label text must match a language name that SetLanguage accepts.
+	/// </summary>
+	private void OnClick ()
+    {
+        SetDefaultLanguageManager.SetLanguage(GetComponentInChildren<UILabel>().text);
+	}
+	
+}
