@@ -380,7 +380,8 @@ public class ButtonManager : MonoBehaviour
         else
         {
             SubPanelManager.Instance.HideAllPanel();
-            MenuStateManager.EnterMenuState(MenuState.NotEnoughCoinMenu);
+            MenuStateManager.EnterMenuState(MenuState.None);
+            SubPanelManager.Instance.ShowPanel(SubPanel.NotEnoughCoins);
         }
     }
     /// <summary>
@@ -446,7 +447,8 @@ public class ButtonManager : MonoBehaviour
         }
         else
         {
-            MenuStateManager.EnterMenuState(MenuState.NotEnoughCoinMenu);
+            MenuStateManager.EnterMenuState(MenuState.None);
+            SubPanelManager.Instance.ShowPanel(SubPanel.NotEnoughCoins);
         }
     }
     public void ContinueWorldCupTrip()

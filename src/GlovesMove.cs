@@ -33,7 +33,7 @@ public class GlovesMove : MonoBehaviour {
 	
 	void ProcessPosition(){		
 		if (TouchManager.touchCount>0){
-			if (GameStateManager.currentState == GameState.Normal || GameStateManager.currentState == GameState.PlayAnimation){
+			if (GameStateManager.currentState == GameState.Playing || GameStateManager.currentState == GameState.PlayAnimation){
 				Vector3 mouseScreen 	= TouchManager.myTouch.touchPosition;
 
 				// Fixed depth in front of the camera for the screen-to-world mapping.

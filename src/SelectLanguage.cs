@@ -7,7 +7,7 @@ public class SelectLanguage : MonoBehaviour {
 	/// </summary>
 	private void OnClick ()
     {
-        SetDefaultLanguageManager.SetLanguage(GetComponentInChildren<UILabel>().text);
+        SettingDefaultLanguage.SetLanguage(GetComponentInChildren<UILabel>().text);
 	}
 	
 }

@@ -66,4 +66,12 @@ public class SettingDefaultLanguage : MonoBehaviour {
             PlayerPrefs.SetInt("FirstRun", 1);
         }
     }
+
+    /// <summary>
+    /// A language chosen in the settings, saved and applied as on the first launch.
+    /// </summary>
+    public static void SetLanguage(string language){
+        PlayerPrefs.SetString("Language", language);
+        Localization.language = language;
+    }
 }

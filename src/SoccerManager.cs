@@ -95,7 +95,7 @@ public class SoccerManager : MonoBehaviour {
 	}
 
 	void Update () {
-		if( GameStateManager.currentState == GameState.PLAYING ) {
+		if( GameStateManager.currentState == GameState.Playing ) {
 			switch( Settings.CurrentGameMode ) {
 			case GameMode.Arcade:
 				if( canSpawn )

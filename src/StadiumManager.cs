@@ -29,7 +29,7 @@ public class StadiumManager : MonoBehaviour
             CleanAllStadiums ();
         }
 
-        if(state == GameState.Intro)
+        if(state == GameState.PlayAnimation)
         {
             GenerateNewStadium ();
         }
