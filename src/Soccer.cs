@@ -74,6 +74,7 @@ public class Soccer : MonoBehaviour
 		else if (x < AutoAdjust.Xmax && p.y < barHeight)
 		{
 			CurrentState = BallState.Goal;
+			rigidbody.velocity = Vector3.zero;
 			GameManager.SoccerKickIn();
 		}
 		else
