@@ -39,10 +39,10 @@ public static class Scenes
 
 		GameObject cameraGroup = Obj("CameraGroup", null);
 		cameraGroup.AddComponent<WHCameraRandomShaker>();
-		cameraGroup.transform.position = new Vector3(0, 1.4f, -96.8f);
 		GameObject mainCamera = Obj("Main Camera", cameraGroup.transform, "MainCamera");
 		mainCamera.AddComponent<Camera>();
 		mainCamera.AddComponent<AutoAdjust>();
+		cameraGroup.transform.position = new Vector3(0, 1.4f, -96.8f);
 		Transform ui = Obj("UICamera", null, "UICamera").transform;
 		Transform particles = Obj("ParticleCamera", null, "ParticleCamera").transform;
 		Obj("CameraManager", null).AddComponent<CameraManager>().CameraGroup = cameraGroup;
@@ -83,6 +83,10 @@ public static class Scenes
 		Find(menus.mainMenu, "BtnLeaderboard").AddComponent<BtnLeaderboard>();
 		Find(menus.mainMenu, "BtnExitGame").AddComponent<BtnExitGame>();
 		Find(menus.moreCoinsMenu, "RestoreButton").AddComponent<Btn_Restore>();
+		foreach (string product in Products)
+		{
+			Obj("Buy_" + product, Content(menus.moreCoinsMenu)).AddComponent<Btn_Purchase>().productId = "com.garrarix.worldcup2014." + product;
+		}
 		Find(menus.worldCupWin01Menu, "NextButton").AddComponent<Control_BtnNext>();
 		Find(menus.worldCupWin02Menu, "NextButton").AddComponent<Control_BtnNext>();
 

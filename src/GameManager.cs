@@ -58,14 +58,16 @@ public class GameManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Continue after losing: refills lives and the timer and restarts the combo, but leaves score
-	/// and coins untouched.
+	/// Continue after losing: refills lives and the timer, restarts the combo and brings back the
+	/// gloves and the stadium that the game over took away, but leaves score and coins untouched.
 	/// </summary>
 	public static void ContinueGame()
 	{
 		DataManager.ResetLives();
 		playingTime = 0;
 		Combo.Restart();
+		GloveManager.CreateGlovesAndShadow();
+		StadiumManager.GenerateNewStadium();
 	}
 	
 	/// <summary>
@@ -78,6 +80,59 @@ public class GameManager : MonoBehaviour {
 		SoccerManager.Instance.Clean();
 		PoolManager.Pools["Pool"].DespawnAll();
 		DisplayManager.Clean();
+	}
+
+	void OnEnable()
+	{
+		GameStateManager.OnEnterState += OnEnterState;
+	}
+
+	void OnDisable()
+	{
+		GameStateManager.OnEnterState -= OnEnterState;
+	}
+
+	/// <summary>
+	/// The match is over once the bonus roll is taken. Arcade and TimeLimited report the score and
+	/// show the game over menu, asking first whether to sign in while reporting is not allowed. In
+	/// the World Cup a match ended with lives left is won and the tournament moves on.
+	/// </summary>
+	void OnEnterState(GameState state)
+	{
+		if(state != GameState.Over)
+		{
+			return;
+		}
+		switch (Settings.CurrentGameMode) {
+		case GameMode.Arcade:
+		case GameMode.TimeLimited:
+			if(Settings.CanReportScore)
+			{
+				DataManager.ReportScoreToLeaderboard();
+				MenuStateManager.EnterMenuState(MenuState.GameOverMenu);
+			}
+			else
+			{
+				MenuStateManager.EnterMenuState(MenuState.None);
+				SubPanelManager.Instance.ShowPanel(SubPanel.AskForLogin);
+			}
+			break;
+		case GameMode.WorldCup:
+			if(Settings.CanReportScore)
+			{
+				DataManager.ReportScoreToLeaderboard();
+			}
+			if(DataManager.Lives > 0)
+			{
+				WorldCupManager.GotoNextMatch();
+				FindObjectOfType<ButtonManager>().ContinueWorldCupTrip();
+			}
+			else
+			{
+				MenuStateManager.EnterMenuState(MenuState.WorldCupGameOver);
+			}
+			break;
+		}
 	}
 
 	// Update is called once per frame

@@ -18,6 +18,10 @@ public class IAPManager : MonoBehaviour
 		Unibiller.onPurchaseComplete += onPurchased;
 	}
 	
+	void Start () {
+		Unibiller.Initialise();
+	}
+
 	void OnDisable() {
 		Unibiller.onBillerReady -= onBillerReady;
 		Unibiller.onTransactionsRestored -= onTransactionsRestored;

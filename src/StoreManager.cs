@@ -601,8 +601,11 @@ public class StoreManager : MonoBehaviour
         // before this one.
         int coinsNum = _currentToBuyItem.GetComponent<StoreItemScript>().CoinsNum;
         bool ifCanBuyItem = CheckIfEnoughCoins(coinsNum);
-        if (ifCanBuyItem)
+        if (!ifCanBuyItem)
         {
+            unlockPanel.SetActive(false);
+            buyCoinsPanel.SetActive(true);
+            return;
         }
 
 
