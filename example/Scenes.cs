@@ -138,7 +138,7 @@ public static class Scenes
 			gloves.AddComponent<GlovesMove>();
 			gloves.AddComponent<GlovesRotate>();
 			gloves.AddComponent<GlovesHit>();
-			gloves.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.5f, 0.3f);
+			gloves.AddComponent<BoxCollider>().size = new Vector3(1, 1, 0.3f);
 			gloves.AddComponent<WHCameraRandomShaker>();
 		}
 		GameObject shadow = Prefab(pool, "Gloves_Shadow");

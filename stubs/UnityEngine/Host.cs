@@ -28,6 +28,10 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		/// <summary>Counts changes to the objects and their components, so lists made from them are made again only after one.</summary>
+		internal static int changes;
+		static int listed = -1;
+		static Behaviour[] behaviours;
 		internal static bool loading;
 		internal static string nextScene;
 
@@ -160,16 +164,26 @@ namespace UnityEngine
 			}
 		}
 
+		internal static T[] All<T>() where T : Component
+		{
+			return objects.ToArray().SelectMany(g => g.components.OfType<T>()).ToArray();
+		}
+
 		static Behaviour[] Behaviours()
 		{
-			return objects.ToArray().SelectMany(g => g.components.OfType<Behaviour>()).ToArray();
+			if (listed != changes)
+			{
+				behaviours = All<Behaviour>();
+				listed = changes;
+			}
+			return behaviours;
 		}
 
 		static void Each(string method)
 		{
 			foreach (Behaviour b in Behaviours())
 			{
-				if (!b.isActiveAndEnabled) continue;
+				if (b.started && Method(b.GetType(), method) == null || !b.isActiveAndEnabled) continue;
 				if (!b.started)
 				{
 					b.started = true;
@@ -221,6 +235,7 @@ namespace UnityEngine
 				if (c is Behaviour b && b.isActiveAndEnabled && b.awoken) Call(b, "OnDisable", null);
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
+				changes++;
 				Forget(c);
 				return;
 			}
@@ -234,6 +249,7 @@ namespace UnityEngine
 		{
 			go.destroyed = true;
 			objects.Remove(go);
+			changes++;
 			foreach (Component c in go.components)
 			{
 				c.destroyed = true;

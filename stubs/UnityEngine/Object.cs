@@ -79,6 +79,7 @@ namespace UnityEngine
 		{
 			c.gameObject = this;
 			components.Add(c);
+			Host.changes++;
 		}
 
 		public void SetActive(bool value)

@@ -60,12 +60,20 @@ namespace UnityEngine
 	public static class Physics
 	{
 		internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static int listed = -1;
+		static Collider[] all;
+		static Rigidbody[] bodies;
 
 		internal static void Step()
 		{
-			GameObject[] active = Host.objects.Where(g => g.activeInHierarchy).ToArray();
-			Collider[] colliders = active.SelectMany(g => g.components.OfType<Collider>()).ToArray();
-			foreach (Rigidbody body in active.SelectMany(g => g.components.OfType<Rigidbody>()).ToArray())
+			if (listed != Host.changes)
+			{
+				all = Host.All<Collider>();
+				bodies = Host.All<Rigidbody>();
+				listed = Host.changes;
+			}
+			Collider[] colliders = all.Where(c => c.gameObject.activeInHierarchy).ToArray();
+			foreach (Rigidbody body in bodies)
 			{
 				if (body.gameObject.activeInHierarchy) body.transform.position += body.velocity * Time.fixedDeltaTime;
 			}
