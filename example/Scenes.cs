@@ -378,6 +378,7 @@ public static class Scenes
 		GameObject go = Obj(name, null);
 		screens.Add(go);
 		PanelControl panel = go.AddComponent<PanelControl>();
+		panel.flySound = AudioClip.Create("Fly", 13230, 1, 44100, false);
 		GameObject content = Obj("Content", go.transform);
 		panel.elements = new[] { content.AddComponent<UIElementControl>() };
 		foreach (string button in buttons) Obj(button, content.transform);
