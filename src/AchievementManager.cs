@@ -61,15 +61,20 @@ public class AchievementManager
 		return int.Parse(row._TARGETPROGRESS);
 	}
 
+	private static string Key(AchievementIDRow row)
+	{
+		return "Achievement:" + row._ROWNAME;
+	}
+
 	private static int GetProgress(AchievementIDRow row)
 	{
-		return PlayerPrefs.GetInt("Achievement:" + row._ROWNAME, 0);
+		return PlayerPrefs.GetInt(Key(row), 0);
 	}
 
 	private static void SetProgress(AchievementIDRow row, int progress)
 	{
 		bool wasDone = GetProgress(row) >= Target(row);
-		PlayerPrefs.SetInt("Achievement:" + row._ROWNAME, Mathf.Min(progress, Target(row)));
+		PlayerPrefs.SetInt(Key(row), Mathf.Min(progress, Target(row)));
 		if (!wasDone && progress >= Target(row))
 		{
 			DataManager.AddTotalCoins(int.Parse(row._REWARDPOINTS), true);

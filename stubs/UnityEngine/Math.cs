@@ -19,13 +19,11 @@ namespace UnityEngine
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public Vector3 normalized { get { return Normalize(this); } }
 		public static Vector3 Normalize(Vector3 v) { float m = v.magnitude; return m > 1e-5f ? v / m : zero; }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
@@ -141,7 +139,6 @@ namespace UnityEngine
 		public static int Abs(int v) { return Math.Abs(v); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
-		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Sin(float a) { return (float)Math.Sin(a); }
 		public static float Cos(float a) { return (float)Math.Cos(a); }
 		public static float Tan(float a) { return (float)Math.Tan(a); }

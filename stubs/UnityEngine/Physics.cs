@@ -49,7 +49,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public struct ContactPoint
