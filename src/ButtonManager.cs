@@ -281,9 +281,9 @@ public class ButtonManager : MonoBehaviour
     {
         GA.API.Design.NewEvent("Click:WorldCup");
         Settings.SetGameMode(GameMode.WorldCup);
+        GameManager.Reset();
         WorldCupManager.StartWorldCup();
         MenuStateManager.EnterMenuState(MenuState.GameWinWorldCup01);
-        GameManager.Reset();
     }
     public void BackToMainMenuClickFromTeam()
     {

@@ -82,27 +82,13 @@ public class GameManager : MonoBehaviour {
 		DisplayManager.Clean();
 	}
 
-	void OnEnable()
-	{
-		GameStateManager.OnEnterState += OnEnterState;
-	}
-
-	void OnDisable()
-	{
-		GameStateManager.OnEnterState -= OnEnterState;
-	}
-
 	/// <summary>
 	/// The match is over once the bonus roll is taken. Arcade and TimeLimited report the score and
 	/// show the game over menu, asking first whether to sign in while reporting is not allowed. In
 	/// the World Cup a match ended with lives left is won and the tournament moves on.
 	/// </summary>
-	void OnEnterState(GameState state)
+	public static void EndMatch()
 	{
-		if(state != GameState.Over)
-		{
-			return;
-		}
 		switch (Settings.CurrentGameMode) {
 		case GameMode.Arcade:
 		case GameMode.TimeLimited:

@@ -24,6 +24,8 @@ public class GameStateManager : MonoBehaviour {
 		// listeners the state still changes.
 		lastState = currentState;
 		currentState = state;
+		// Time stands still while paused and runs at normal speed in every other state.
+		Time.timeScale = state == GameState.Pause ? 0 : 1;
 
 		if(OnEnterState != null){
 			OnEnterState(state);

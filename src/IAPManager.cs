@@ -104,6 +104,7 @@ public class IAPManager : MonoBehaviour
 		case "com.garrarix.worldcup2014.removead":
 		{
 			GA.API.Business.NewEvent ("Buy:RemoveAD", "USD", 210);
+			AD.RemoveAD();
 			break;
 		}
 		

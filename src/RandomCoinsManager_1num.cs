@@ -52,6 +52,7 @@ public class RandomCoinsManager_1num : MonoBehaviour {
         MasterAudio.PlaySound("GetCoins");
         SetVisible(false);
         GameStateManager.EnterGameState(GameState.Over);
+        GameManager.EndMatch();
   
     }
     private void ShowParticle()

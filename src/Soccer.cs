@@ -46,11 +46,12 @@ public class Soccer : MonoBehaviour
 			Invoke("HandBack", lifeTime);
 		}
 
-		// A blocked ball is still watched: a deflection may yet end in the net.
+		// A blocked ball is still watched, but only a ball still moving toward the goal crosses its
+		// line.
 		if (CurrentState == BallState.Flying || CurrentState == BallState.Block)
 		{
 			rigidbody.AddForce(new Vector3(BananaForce, 0, 0));
-			if (transform.position.z <= goalLine && name != "FakeSoccer")
+			if (transform.position.z <= goalLine && rigidbody.velocity.z < 0 && name != "FakeSoccer")
 			{
 				CrossGoalLine();
 			}
@@ -65,7 +66,12 @@ public class Soccer : MonoBehaviour
 		bool post = (Mathf.Abs(x - AutoAdjust.Xmax) < reach && p.y < barHeight + reach)
 			|| (Mathf.Abs(p.y - barHeight) < reach && x < AutoAdjust.Xmax + reach);
 
-		if (post)
+		// After the final whistle a ball's outcome no longer counts.
+		if (GameStateManager.currentState != GameState.Playing)
+		{
+			CurrentState = BallState.Out;
+		}
+		else if (post)
 		{
 			CurrentState = BallState.HitPost;
 			rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, -rigidbody.velocity.z * 0.5f);
@@ -86,7 +92,8 @@ public class Soccer : MonoBehaviour
 
 	void OnCollisionEnter(Collision other)
 	{
-		if (CurrentState != BallState.Flying || !other.collider.CompareTag("Gloves") || name == "FakeSoccer")
+		if (CurrentState != BallState.Flying || !other.collider.CompareTag("Gloves") || name == "FakeSoccer"
+			|| GameStateManager.currentState != GameState.Playing)
 		{
 			return;
 		}

@@ -46,6 +46,24 @@ public class MatchTests : GameTest
 			}
 		}
 
+		// The gloves come in late: their edge meets the ball as its centre passes the goal line (they
+		// follow the finger a frame later). That is a block, not a goal.
+		for (int i = 0, blocks = 0; blocks < 3; i++)
+		{
+			Assert.True(i < 3000, "timed out");
+			Soccer ball = Balls().FirstOrDefault(b => b.CurrentState == BallState.Flying && b.name != "FakeSoccer" && b.rigidbody.velocity.z < 0);
+			Vector3 next = ball == null ? Vector3.zero : ball.transform.position + ball.rigidbody.velocity * 2 * Host.frameTime;
+			bool late = next.z <= -94 && next.z > -94.25f && next.y < 2.4f;
+			Vector3 aim = Camera.main.WorldToScreenPoint(new Vector3(next.x + (late ? 0.45f : 1.5f) * (next.x > 0 ? -1 : 1), next.y, -94));
+			Host.Touch(aim.x, aim.y);
+			if (late)
+			{
+				Run("wait 0.1");
+				Assert.Equal(BallState.Block, ball.CurrentState);
+				blocks++;
+			}
+		}
+
 		int lives = DataManager.Lives, best = Combo.MaxComboCount;
 		Run("touch 0 0", "release");
 		Until(() => DataManager.Lives < lives, 30);
@@ -108,12 +126,19 @@ public class MatchTests : GameTest
 		Assert.Equal(GameState.NotStart, GameStateManager.currentState);
 
 		StartArcade();
-		Run("click ButtonManager PauseClick");
+		Until(() => Balls().Length > 0, 3);
+		Run("release", "wait 0.3", "click ButtonManager PauseClick");
 		Assert.Equal(GameState.Pause, GameStateManager.currentState);
 		Assert.True(Showing("PauseMenu"));
-		Run("click ButtonManager ResumeClick");
+		Transform ball = Balls()[0].transform;
+		Vector3 at = ball.position;
+		Run("wait 5");
+		Assert.Equal(at, ball.position);
+		Assert.Equal(3, DataManager.Lives);
+		Run("click ButtonManager ResumeClick", "wait 0.1");
 		Assert.True(Playing());
 		Assert.True(Showing("GamePlayingMenu"));
+		Assert.NotEqual(at, ball.position);
 		Run("focus");
 		Assert.True(Showing("PauseMenu"));
 		Run("click ButtonManager ResumeClick", "pause");
@@ -179,6 +204,8 @@ public class MatchTests : GameTest
 		Run("click ButtonManager PlayArcadeClick", "click StoreManager OnNextButtonClick", "click ButtonManager HidePanel");
 		Until(Playing, 3);
 		Assert.Contains("Leaderboard ArcadeScore: ", Output(Lose));
+		Assert.True(Showing("GameOverMenu"));
+		Assert.DoesNotContain("Leaderboard", Output("click ButtonManager MoreCoinsClick", "click ButtonManager BackClick"));
 		Assert.True(Showing("GameOverMenu"));
 	}
 

@@ -97,5 +97,8 @@ public class StoreTests : GameTest
 		string share = Output("click ButtonManager FacebookShareClick", "wait 0.2");
 		Assert.Contains("Ads: banner hidden", share);
 		Assert.DoesNotContain("Ads: banner shown", share);
+
+		Unibiller.MarkPaidForTest("com.garrarix.worldcup2014.removead");
+		Assert.Contains("Ads: banner hidden", Output("click ButtonManager MoreCoinsClick", "click Buy_removead"));
 	}
 }

@@ -10,8 +10,12 @@ public class WorldCupTests : GameTest
 	{
 		Run("click ButtonManager GotoNextMatchClick", "click StoreManager OnNextButtonClick", "click ButtonManager HidePanel");
 		Until(Playing, 6);
-		Keep(() => !Playing(), 95);
+		// The final whistle comes as a ball flies in, which then no longer counts.
+		Keep(() => GameManager.playingTime > 85 && Balls().Any(b => b.rigidbody.velocity.z < 0 && b.transform.position.z < -90), 95);
+		int lives = DataManager.Lives;
+		GameManager.playingTime = WorldCupManager.RoundTime;
 		Run("wait 2.2", "click RandomCoinsManager_1num OnRandomEnd");
+		Assert.Equal(lives, PlayerPrefs.GetInt("WorldCupLives"));
 	}
 
 	static void StartWorldCup(string country)
@@ -71,6 +75,14 @@ public class WorldCupTests : GameTest
 		Lose();
 		Assert.True(Showing("WorldCupGameOver"));
 		Assert.Equal(WorldCupProcessState.TeamPlay01, WorldCupManager.CurrentState);
+		Run("click ButtonManager MoreCoinsClick", "click ButtonManager BackClick");
+		Assert.True(Showing("WorldCupGameOver"));
+
+		// A new cup, left for the main menu and continued, starts with all its lives.
+		Run("click ButtonManager MainmenuClickWorldCupLose");
+		StartWorldCup("Italy");
+		Run("click ButtonManager MainmenuClickWorldCup0102", "click ButtonManager PlayWorldCupClick", "click ButtonManager ContinueWorldCupTrip");
+		Assert.Equal(3, DataManager.Lives);
 	}
 
 	[Fact]
