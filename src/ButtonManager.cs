@@ -293,6 +293,9 @@ public class ButtonManager : MonoBehaviour
     }
     public void StartGameClick()
     {
+        StoreManager.RefreshCenterItems();
+        GloveManager.CreateGlovesAndShadow();
+        StadiumManager.GenerateNewStadium();
         GameStateManager.EnterGameState(GameState.Playing);
         MenuStateManager.EnterMenuState(MenuState.GamePlayingMenu);
     }
@@ -348,7 +351,8 @@ public class ButtonManager : MonoBehaviour
                 PlayTimelimitedClick();
                 break;
             case GameMode.Endless:
-
+                SubPanelManager.Instance.HideAllPanel();
+                PlayEndlessClick();
                 break;
             case GameMode.WorldCup:
                 SubPanelManager.Instance.HideAllPanel();

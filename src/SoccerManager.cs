@@ -98,6 +98,7 @@ public class SoccerManager : MonoBehaviour {
 		if( GameStateManager.currentState == GameState.Playing ) {
 			switch( Settings.CurrentGameMode ) {
 			case GameMode.Arcade:
+			case GameMode.Endless:
 				if( canSpawn )
 					ProcessSpawn();
 				break;

@@ -104,15 +104,27 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void EndlessStartsFromTeamSelectionIntoPlay()
+	public void EndlessPlaysWithTheStoreChoiceUntilThePlayerLeavesAndRestartsFromTeamSelection()
 	{
+		PlayerPrefsX.SetIntArray("Store:selectedItemArray", new[] { 0, 0, 1, 2 });
 		Load();
 		Run("click ButtonManager PlayEndlessClick");
 		Assert.Equal(GameState.TeamSelection, GameStateManager.currentState);
 		Assert.True(Showing("TeamSelectionMenu"));
-		Run("click ButtonManager StartGameClick");
+		Run("center CountryGrid Brazil", "click ButtonManager GotoStadiumClick", "click ButtonManager StartGameClick");
 		Assert.True(Playing());
 		Assert.True(Showing("GamePlayingMenu"));
+		Assert.NotNull(Find("Gloves_02_GRP(Clone)"));
+		Assert.NotNull(Find("Stadium03(Clone)"));
+
+		Run("touch 0 0", "release", "wait 30");
+		Assert.True(DataManager.TotalSoccerKick > 5);
+		Assert.True(Playing());
+		Assert.Equal(3, DataManager.Lives);
+
+		Run("click ButtonManager PauseClick", "click ButtonManager RestartClick", "click ButtonManager RestartGameYesClick");
+		Assert.True(Showing("TeamSelectionMenu"));
+		Assert.False(Showing("RestartGame"));
 	}
 
 	[Fact]
