@@ -102,14 +102,20 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
+	/// <summary>The nearest real ball still flying toward the goal, if any.</summary>
+	protected static Soccer Coming()
+	{
+		return Balls().Where(s => s.CurrentState == BallState.Flying && s.name != "FakeSoccer" && s.rigidbody.velocity.z < 0)
+			.OrderBy(s => s.transform.position.z).FirstOrDefault();
+	}
+
 	/// <summary>Plays as a keeper would: the finger goes where the nearest coming ball will cross the goal line.</summary>
 	protected static void Keep(Func<bool> until, float seconds = 100)
 	{
 		for (int i = 0; !until(); i++)
 		{
 			Assert.True(i < seconds / Host.frameTime, "timed out");
-			Soccer ball = Balls().Where(s => s.CurrentState == BallState.Flying && s.name != "FakeSoccer" && s.rigidbody.velocity.z < 0)
-				.OrderBy(s => s.transform.position.z).FirstOrDefault();
+			Soccer ball = Coming();
 			if (ball == null)
 			{
 				Host.Frame();

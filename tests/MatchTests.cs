@@ -51,7 +51,7 @@ public class MatchTests : GameTest
 		for (int i = 0, blocks = 0; blocks < 3; i++)
 		{
 			Assert.True(i < 3000, "timed out");
-			Soccer ball = Balls().FirstOrDefault(b => b.CurrentState == BallState.Flying && b.name != "FakeSoccer" && b.rigidbody.velocity.z < 0);
+			Soccer ball = Coming();
 			Vector3 next = ball == null ? Vector3.zero : ball.transform.position + ball.rigidbody.velocity * 2 * Host.frameTime;
 			bool late = next.z <= -94 && next.z > -94.25f && next.y < 2.4f;
 			Vector3 aim = Camera.main.WorldToScreenPoint(new Vector3(next.x + (late ? 0.45f : 1.5f) * (next.x > 0 ? -1 : 1), next.y, -94));
