@@ -89,6 +89,12 @@ public static class Scenes
 		}
 		Find(menus.worldCupWin01Menu, "NextButton").AddComponent<Control_BtnNext>();
 		Find(menus.worldCupWin02Menu, "NextButton").AddComponent<Control_BtnNext>();
+		Data(menus.playingMenu, DataLabel.Score, DataLabel.Lives, DataLabel.TotalCoins, DataLabel.ComboCount, DataLabel.TimeLeft);
+		DataLabel[] results = { DataLabel.Score, DataLabel.GoalSave, DataLabel.MissedBall, DataLabel.SaveRatio, DataLabel.MaxComboCount, DataLabel.CleanSave, DataLabel.CollectedCoins, DataLabel.TotalKick };
+		Data(menus.gameOverMenu, results);
+		Data(menus.worldCupGameLoseMenu, results);
+		Data(menus.storeMenu, DataLabel.TotalCoins);
+		Data(menus.worldCupWin01Menu, DataLabel.CurrentCountry, DataLabel.CountryIndex);
 
 		SubPanels();
 		Store(Content(menus.storeMenu));
@@ -208,6 +214,17 @@ public static class Scenes
 		foreach (KeyValuePair<string, object> field in prefabs)
 		{
 			typeof(DisplayManager).GetField(field.Key, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(display, field.Value);
+		}
+	}
+
+	/// <summary>A label that shows each value, with its script, in the panel.</summary>
+	static void Data(PanelControl panel, params DataLabel[] values)
+	{
+		foreach (DataLabel value in values)
+		{
+			GameObject label = Obj(value.ToString(), Content(panel));
+			label.AddComponent<UILabel>();
+			label.AddComponent<Control_DataLabel>().dataLabel = value;
 		}
 	}
 

@@ -82,6 +82,30 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
+	public void TheMenuLabelsFollowTheMatchAndTheGameOverMenuShowsItsResults()
+	{
+		void Shows(string label, int value) => Assert.Contains("label Content/" + label + ": " + value + "\n", Commands.Look());
+		Load(5);
+		StartArcade();
+		Keep(() => Combo.Count > 0, 30);
+		Shows("Score", DataManager.Score);
+		Shows("TotalCoins", DataManager.TotalCoins);
+		Shows("ComboCount", 1);
+		int lives = DataManager.Lives;
+		Run("touch 0 0", "release");
+		Until(() => DataManager.Lives < lives, 30);
+		Shows("Lives", lives - 1);
+
+		Lose();
+		Run("click ButtonManager NoClickAskForLogin");
+		Assert.True(Showing("GameOverMenu"));
+		Shows("GoalSave", DataManager.GoalSaves);
+		Shows("MissedBall", DataManager.MissedBall);
+		Shows("SaveRatio", DataManager.GoalSaves * 100 / DataManager.TotalSoccerKick);
+		Shows("TotalKick", DataManager.TotalSoccerKick);
+	}
+
+	[Fact]
 	public void EachDurationSetsItsAchievementAndTheMatchEndsWhenItsTimeIsUp()
 	{
 		Load();
@@ -97,6 +121,7 @@ public class MatchTests : GameTest
 		Until(Playing, 3);
 		Run("wait 59.5");
 		Assert.True(Playing());
+		Assert.Contains("label Content/TimeLeft: 1\n", Commands.Look());
 		Assert.Equal(3, DataManager.Lives);
 		Until(() => !Playing(), 1);
 		Assert.True(GameManager.playingTime > 60);

@@ -136,6 +136,7 @@ namespace UnityEngine
 		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
 		public static float Abs(float v) { return Math.Abs(v); }
+		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static int Abs(int v) { return Math.Abs(v); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
