@@ -23,9 +23,16 @@ public class AchievementManager
 		SetProgress(row, GetProgress(row) + count);
 	}
 
+	/// <summary>
+	/// Progress lower than what is saved leaves it as it is, so a finished row stays finished.
+	/// </summary>
 	public void SetProgressToAchievement(string name, int progress)
 	{
-		SetProgress(FindRow(name), progress);
+		AchievementIDRow row = FindRow(name);
+		if (progress > GetProgress(row))
+		{
+			SetProgress(row, progress);
+		}
 	}
 
 	public List<Achievement> GetUnfinishedAchievements()
@@ -48,7 +55,7 @@ public class AchievementManager
 
 	public void ShowAchievements()
 	{
-		Social.ShowAchievementsUI();
+		Leaderboard.SignIn(Social.ShowAchievementsUI);
 	}
 
 	private static AchievementIDRow FindRow(string name)
@@ -78,7 +85,7 @@ public class AchievementManager
 		if (!wasDone && progress >= Target(row))
 		{
 			DataManager.AddTotalCoins(int.Parse(row._REWARDPOINTS), true);
-			Social.ReportProgress(row._GOOGLEPLAYID, 100.0, success => { });
+			Leaderboard.SignIn(() => Social.ReportProgress(row._GOOGLEPLAYID, 100.0, success => { }));
 		}
 	}
 }

@@ -28,6 +28,23 @@ public class Combo
 			maxComboCount = count;
 		}
 		DisplayManager.ShowLabel(LabelType.Combo, "Combo " + count, 120);
+
+		AchievementManager.Instance.AddProgressToAchievement("Caught 5 Soccer Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 10 Soccer Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 50 Soccer Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 100 Soccer Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 200 Soccer Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 500 Soccer Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 1,000 Soccer Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 2,000 Soccers Balls", 1);
+		AchievementManager.Instance.AddProgressToAchievement("Caught 5,000 Soccers Balls", 1);
+		AchievementManager.Instance.SetProgressToAchievement("Hold First Ball", count);
+		AchievementManager.Instance.SetProgressToAchievement("Hold 3 Combo Balls", count);
+		AchievementManager.Instance.SetProgressToAchievement("Hold 5 Combo Balls", count);
+		AchievementManager.Instance.SetProgressToAchievement("Hold 10 Combo Balls", count);
+		AchievementManager.Instance.SetProgressToAchievement("Hold 20 Combo Balls", count);
+		AchievementManager.Instance.SetProgressToAchievement("Hold 30 Combo Balls", count);
+		Control_ACH_Label.Refresh();
 	}
 
 	public static void Restart()

@@ -19,6 +19,17 @@ public class Control_ACH_Label : MonoBehaviour
     }
 
     /// <summary>
+    /// The language changed: the names and rewards are built again in the new one.
+    /// </summary>
+    private void OnLocalize()
+    {
+        if (labels != null)
+        {
+            Refresh();
+        }
+    }
+
+    /// <summary>
     /// Needs Start to have run first, because labels is null until then.
     /// </summary>
     public static void Refresh()

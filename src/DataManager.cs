@@ -195,6 +195,7 @@ public class DataManager : MonoBehaviour
 
         totalCoins += count;
         PlayerPrefs.SetInt("Coins", totalCoins);
+        AddCoinToAchievement(count);
     }
 
     /// <summary>

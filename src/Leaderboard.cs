@@ -21,7 +21,7 @@ public static class Leaderboard
 		SignIn(Social.ShowLeaderboardUI);
 	}
 
-	private static void SignIn(System.Action then)
+	public static void SignIn(System.Action then)
 	{
 		if (Social.localUser.authenticated)
 		{

@@ -17,6 +17,7 @@ public class FeatureTests : GameTest
 		Run("center LanguageGrid 03_languageItem");
 		Assert.Equal("Deutsch", Localization.language);
 		Assert.Equal("Deutsch", PlayerPrefs.GetString("Language"));
+		Assert.Equal("5 Bälle fangen", Find("Achievement0Name").GetComponent<UILabel>().text);
 		Run("click 01_languageItem");
 		Assert.Equal("FRANÇAISE", PlayerPrefs.GetString("Language"));
 		Run("click ButtonManager BackClick", "click ButtonManager PlayEndlessClick");
@@ -41,6 +42,29 @@ public class FeatureTests : GameTest
 		Run("click ButtonManager BackToManiMenuClick", "click ButtonManager PlayTimelimitedClick");
 		Assert.DoesNotContain("Achievement", Output("click ButtonManager OneMinuteClick"));
 		Assert.Equal(20, DataManager.TotalCoins);
+	}
+
+	[Fact]
+	public void CatchesCombosAndCoinsAdvanceTheirAchievementsAndAFinishedRowStaysFinished()
+	{
+		Load(5);
+		StartArcade();
+		string played = Output(() => Keep(() => Combo.Count == 5, 60));
+		foreach (string id in new[] { "01", "06", "12" })
+		{
+			Assert.Single(played.Split('\n'), line => line == "Achievement GOOGLE_PLAY_ACHIEVEMENT_ID_" + id + ": 100%");
+		}
+		// Hold First Ball, Hold 3, Caught 5 and Hold 5 pay 10 + 20 + 5 + 100 coins.
+		Assert.Equal(DataManager.CollectedCoins + 135, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal("Caught 10 Soccer Balls", Find("Achievement2Name").GetComponent<UILabel>().text);
+		Assert.Equal("5/10", Find("Achievement2Progress").GetComponent<UILabel>().text);
+		Assert.Equal(DataManager.CollectedCoins, AchievementManager.Instance.GetUnfinishedAchievements().First(a => a.RowName == "ACH08").CurrentProgress);
+
+		Run("touch 0 0", "release");
+		Until(() => Combo.Count == 0, 30);
+		Assert.DoesNotContain("Achievement", Output(() => Keep(() => Combo.Count == 1, 30)));
+		Assert.DoesNotContain(AchievementManager.Instance.GetUnfinishedAchievements(), a => a.RowName == "ACH06");
+		Assert.Equal(DataManager.CollectedCoins + 135, PlayerPrefs.GetInt("Coins"));
 	}
 
 	[Fact]

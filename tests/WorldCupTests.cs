@@ -102,7 +102,7 @@ public class WorldCupTests : GameTest
 		Assert.Equal(Vector3.zero, Find("NextButton").transform.localScale);
 		Assert.True(DataManager.TotalCoins >= coins + 100);
 		Assert.Equal(1, AchievementManager.Instance.GetUnfinishedAchievements().First(a => a.RowName == "ACH10").CurrentProgress);
-		Assert.Equal("Play 1 Min Mode", Find("Achievement2Name").GetComponent<UILabel>().text);
+		Assert.DoesNotContain("Get First World Cup", Enumerable.Range(0, 3).Select(i => Find("Achievement" + i + "Name").GetComponent<UILabel>().text));
 	}
 
 	[Fact]

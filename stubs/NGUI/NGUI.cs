@@ -205,7 +205,7 @@ public static class Localization
 	public static string[] knownLanguages { get { Load(); return languages; } }
 
 	/// <summary>Starts as the saved "Language", else the first. Setting a known language saves it and
-	/// relabels every active UILocalize; an unknown one is ignored.</summary>
+	/// sends OnLocalize to every active object; an unknown one is ignored.</summary>
 	public static string language
 	{
 		get
@@ -217,11 +217,7 @@ public static class Localization
 		{
 			if (Select(value) == null) return;
 			PlayerPrefs.SetString("Language", value);
-			foreach (GameObject go in Host.Objects)
-			{
-				UILocalize l = go.activeInHierarchy ? go.GetComponent<UILocalize>() : null;
-				if (l != null) l.OnLocalize();
-			}
+			foreach (GameObject go in Host.Objects.Where(g => g.activeInHierarchy).ToArray()) go.SendMessage("OnLocalize", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
