@@ -40,7 +40,7 @@ public static class Commands
 				Console.Write(Look());
 				break;
 			case "prefs":
-				foreach (var p in Host.Prefs) Console.WriteLine("  " + p.Key + " = " + p.Value.ToString().Replace('\u001f', '|'));
+				foreach (var p in Host.Prefs) Console.WriteLine("  " + p.Key + " = " + Convert.ToString(p.Value).Replace('\u001f', '|'));
 				break;
 			default:
 				Console.WriteLine("unknown command: " + w[0]);
@@ -88,8 +88,8 @@ public static class Commands
 		return Visible(go) && (panel == null || panel.elements.Any(e => e.gameObject.activeInHierarchy));
 	}
 
-	/// <summary>The panels showing, the text of every label and the name of every sprite in view,
-	/// and each ball and the gloves with their screen position in pixels.</summary>
+	/// <summary>The panels showing, the text of every label, the name of every sprite and particle
+	/// effect in view, and each ball and the gloves with their screen position in pixels.</summary>
 	public static string Look()
 	{
 		GameObject[] all = Host.Objects.Where(Visible).ToArray();
@@ -102,6 +102,10 @@ public static class Commands
 		foreach (UISprite sprite in all.Select(g => g.GetComponent<UISprite>()).Where(s => s != null && s.alpha > 0 && s.spriteName != ""))
 		{
 			text.AppendLine("  sprite " + Name(sprite) + ": " + sprite.spriteName);
+		}
+		foreach (ParticleSystem particle in all.Select(g => g.GetComponent<ParticleSystem>()).Where(p => p != null))
+		{
+			text.AppendLine("  particle " + Name(particle));
 		}
 		foreach (GameObject go in all.Where(g => g.GetComponent<Soccer>() != null || g.CompareTag("Gloves")))
 		{

@@ -13,7 +13,7 @@ public static class Leaderboard
 
 	public static void ShowLeaderboard(Leaderboards board)
 	{
-		SignIn(() => Social.ShowLeaderboardUI(board.ToString()));
+		SignIn(() => GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(board.ToString()));
 	}
 
 	public static void ShowAllLeaderboards()

@@ -230,7 +230,7 @@ public class MatchTests : GameTest
 		Load(5);
 		Assert.Contains("Showing all leaderboards", Output("click ButtonManager BackToManiMenuClick", "click ButtonManager LeaderboardClick"));
 		StartArcade();
-		Assert.Contains("Showing leaderboard ArcadeScore", Output("click ButtonManager LeaderboardClick"));
+		Assert.Contains("Play Games: showing leaderboard ArcadeScore", Output("click ButtonManager LeaderboardClick"));
 		Lose();
 		Assert.True(Showing("AskForLogin"));
 		string report = Output("click ButtonManager YesClickAskForLogin");

@@ -349,6 +349,11 @@ namespace UnityEngine
 				errors.Add(e.InnerException);
 				Console.WriteLine("Exception in " + b.GetType().Name + "." + name + ": " + e.InnerException);
 			}
+			catch (ArgumentException)
+			{
+				// The argument does not fit the method: logged, and the game goes on.
+				Debug.LogError("Failed to call function " + name + " of class " + b.GetType().Name + " with the argument " + arg);
+			}
 			return true;
 		}
 

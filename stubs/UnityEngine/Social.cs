@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public static void ShowAchievementsUI() { Console.WriteLine("Showing achievements"); }
 		public static void ShowLeaderboardUI() { Console.WriteLine("Showing all leaderboards"); }
-		public static void ShowLeaderboardUI(string board) { Console.WriteLine("Showing leaderboard " + board); }
 	}
 
 	public class LocalUser
