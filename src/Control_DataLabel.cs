@@ -43,13 +43,18 @@ public class Control_DataLabel : MonoBehaviour {
 			return DataManager.TotalSoccerKick.ToString();
 		case DataLabel.TimeLeft:
 			// Only the Time-limited match and the World Cup's have a length.
+			float length;
 			switch(Settings.CurrentGameMode){
 			case GameMode.TimeLimited:
-				return Mathf.CeilToInt(Mathf.Clamp((int)Settings.Timetype - GameManager.playingTime, 0, (int)Settings.Timetype)).ToString();
+				length = (int)Settings.Timetype;
+				break;
 			case GameMode.WorldCup:
-				return Mathf.CeilToInt(Mathf.Clamp(WorldCupManager.RoundTime - GameManager.playingTime, 0, WorldCupManager.RoundTime)).ToString();
+				length = WorldCupManager.RoundTime;
+				break;
+			default:
+				return string.Empty;
 			}
-			return string.Empty;
+			return Mathf.CeilToInt(Mathf.Clamp(length - GameManager.playingTime, 0, length)).ToString();
 		case DataLabel.CurrentCountry:
 			return WorldCupManager.PlayerCountry;
 		case DataLabel.CountryIndex:
