@@ -90,8 +90,8 @@ public class DisplayManager : MonoBehaviour {
 
 	/// <summary>
 	/// Spawns a label group from the "UI" pool under the UI camera, resets its scale and position,
-	/// then sets the text of its first child UILabel. Every LabelType passed in must map to a pool
-	/// prefab name.
+	/// then sets the text of its first child UILabel. A LabelType without a pool prefab, such as
+	/// Normal, shows nothing.
 	/// </summary>
 	public static void ShowLabel(LabelType lt, string text, float yPos)
 	{
@@ -100,7 +100,7 @@ public class DisplayManager : MonoBehaviour {
 		{
 		case LabelType.Normal:
 		{
-			break;
+			return;
 		}
 		case LabelType.Slogon:
 		{
@@ -134,7 +134,7 @@ public class DisplayManager : MonoBehaviour {
 		}
 		default:
 		{
-			break;
+			return;
 		}
 		}
 
@@ -146,8 +146,8 @@ public class DisplayManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only Banana, Thunder, CornerBall, RealFake and ThreeBall have icons. Each icon is queued to
-	/// return to the "UI" pool after lifeTime seconds.
+	/// Only Banana, Thunder, CornerBall, RealFake and ThreeBall have icons; any other style shows
+	/// none. Each icon is queued to return to the "UI" pool after lifeTime seconds.
 	/// </summary>
 	public static void ShowPropsIcon(BallStyle myBallStyle, float lifeTime)
 	{
@@ -187,7 +187,7 @@ public class DisplayManager : MonoBehaviour {
 		default:
 		{
 			print("You need to assgin a props ball first!");
-			break;
+			return;
 		}
 		}
 		

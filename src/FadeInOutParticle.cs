@@ -19,7 +19,7 @@ public class FadeInOutParticle : MonoBehaviour {
 			
 			foreach (ParticleSystem p in myParticle){
 				Color c = p.renderer.material.GetColor("_TintColor");
-				p.renderer.material.color = new Color(c.r,c.g,c.b,0f);
+				p.renderer.material.SetColor("_TintColor", new Color(c.r,c.g,c.b,0f));
 			}
 		}
 	}

@@ -54,8 +54,8 @@ public class SettingDefaultLanguage : MonoBehaviour {
                     Localization.language = "日本語";
                     break;
                 case SystemLanguage.ChineseSimplified:
-                    PlayerPrefs.SetString("Language", "ENGLISH");
-                    Localization.language = "ENGLISH";
+                    PlayerPrefs.SetString("Language", "简体中文");
+                    Localization.language = "简体中文";
                     break;
                 // Any other system language falls back to ENGLISH.
                 default:

@@ -280,8 +280,8 @@ public class SoccerManager : MonoBehaviour {
 	{
 		//spawn 
 		if( currentBallStyle != BallStyle.RealFake && ( Settings.CurrentGameMode == GameMode.Arcade || Settings.CurrentGameMode == GameMode.TimeLimited ) && DataManager.Lives < 3 && UnityEngine.Random.Range( 1, 100 ) > 70 ) {
-			SpawnSoccerWithEffect( "Soccer_AddLife_New" );
 			currentBallStyle = BallStyle.AddLife;
+			SpawnSoccerWithEffect( "Soccer_AddLife_New" );
 		} else {
 			SpawnSoccerWithEffect( "Soccer_Normal_New" );
 		}

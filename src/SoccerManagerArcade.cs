@@ -146,11 +146,11 @@ public class SoccerManagerArcade : MonoBehaviour {
         // excludes the max, so the roll is 1..99 and 71..99 wins: 29 in 99, about 29%.
         if(DataManager.Lives<3 && (Random.Range(1,100)>70)){
             print ("SoccerAddLife");
-            SpawnSoccerWithEffect("Soccer02_AddLife");
             currentBallStyle = BallStyle.AddLife;
+            SpawnSoccerWithEffect("Soccer02_AddLife");
         }else{
-            SpawnSoccerWithEffect("Soccer01_Normal");
             currentBallStyle = BallStyle.Normal;
+            SpawnSoccerWithEffect("Soccer01_Normal");
         }
     }
 

@@ -128,20 +128,19 @@ public class StoreItemManager : MonoBehaviour {
         LockerButton.SetActive(!currentItem.IsBought);
         if (myStoreMode == StoreMode.Soccer)
         {   
-            // The stored index is only updated when the item has a displayObj. Without one, the
-            // old preview is still destroyed and no new preview is shown.
+            // Without a displayObj, the old preview is still destroyed and no new preview is shown.
+            currentItemIndexSoccer = System.Convert.ToInt32(nameSplit[1]);
             if(obj)
             {
-                currentItemIndexSoccer = System.Convert.ToInt32(nameSplit[1]);
                 currentStoreItem= Instantiate(obj, new Vector3(5f, 0, 0), Quaternion.identity) as GameObject;
                 currentStoreItem.name = "Soccer_" + nameSplit[1];
             }           
         }
         else if(myStoreMode==StoreMode.Stadium)
         {      
+            currentItemIndexStadium = System.Convert.ToInt32(nameSplit[1]);
             if(obj)
             {
-                currentItemIndexStadium = System.Convert.ToInt32(nameSplit[1]);
                 currentStoreItem = Instantiate(obj, new Vector3(5f, 0, 0), Quaternion.identity) as GameObject;
                 currentStoreItem.name = "Stadium_" + nameSplit[1];
             }
@@ -149,9 +148,9 @@ public class StoreItemManager : MonoBehaviour {
         }
         else if (myStoreMode == StoreMode.Player)
         {
+            currentItemIndexPlayer = System.Convert.ToInt32(nameSplit[1]);
             if(obj)
             {
-                currentItemIndexPlayer = System.Convert.ToInt32(nameSplit[1]);
                 currentStoreItem = Instantiate(obj, new Vector3(5f, 0, 0), Quaternion.identity) as GameObject;
                 currentStoreItem.name = "Player_" + nameSplit[1];
             }
@@ -159,9 +158,9 @@ public class StoreItemManager : MonoBehaviour {
         }
         else if (myStoreMode == StoreMode.Propsball)
         {
+            currentItemIndexPropsball = System.Convert.ToInt32(nameSplit[1]);
             if (obj)
             {
-                currentItemIndexPropsball = System.Convert.ToInt32(nameSplit[1]);
                 currentStoreItem = Instantiate(obj, new Vector3(5f, 0, 0), Quaternion.identity) as GameObject;
                 currentStoreItem.name = "Propsball_" + nameSplit[1];
             }

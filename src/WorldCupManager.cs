@@ -97,13 +97,13 @@ public class WorldCupManager : MonoBehaviour {
 		
 		DataManager.SetLife( PlayerPrefs.GetInt("WorldCupLives",DataManager.Lives));
 		
-		randomCountries = PlayerPrefsX.GetStringArray("RandomCountries");	
+		randomCountries = PlayerPrefsX.GetStringArray("RandomCountries", string.Empty, 32);	
 
-		teams16 = PlayerPrefsX.GetStringArray("Teams16");
-		teams8 = PlayerPrefsX.GetStringArray("Teams8");
-		teams4 = PlayerPrefsX.GetStringArray("Teams4");
-		teams2 = PlayerPrefsX.GetStringArray("Teams2");
-		teams1 = PlayerPrefsX.GetStringArray("Teams1");
+		teams16 = PlayerPrefsX.GetStringArray("Teams16", string.Empty, 16);
+		teams8 = PlayerPrefsX.GetStringArray("Teams8", string.Empty, 8);
+		teams4 = PlayerPrefsX.GetStringArray("Teams4", string.Empty, 4);
+		teams2 = PlayerPrefsX.GetStringArray("Teams2", string.Empty, 2);
+		teams1 = PlayerPrefsX.GetStringArray("Teams1", string.Empty, 1);
 		
 	}
 

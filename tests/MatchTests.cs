@@ -20,6 +20,11 @@ public class MatchTests : GameTest
 		Host.systemLanguage = SystemLanguage.German;
 		Load();
 		Assert.Equal("FRANÇAISE", Localization.language);
+
+		PlayerPrefs.DeleteAll();
+		Host.systemLanguage = SystemLanguage.ChineseSimplified;
+		Load();
+		Assert.Equal("简体中文", Localization.language);
 	}
 
 	[Fact]

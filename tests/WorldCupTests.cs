@@ -27,6 +27,7 @@ public class WorldCupTests : GameTest
 	public void ATournamentIsChosenWonMatchByMatchSavedAndContinued()
 	{
 		Load(2);
+		WorldCupManager.LoadProcessData();
 		Run("click ButtonManager PlayWorldCupClick");
 		Assert.True(Showing("TeamSelectionMenu"));
 		Assert.Equal("Algeria", TeamSelectionManager.CurrentCountry);

@@ -19,6 +19,12 @@ public static class PlayerPrefsX
 		return PlayerPrefs.GetString(key).Split(Separator).Skip(1).ToArray();
 	}
 
+	/// <summary>defaultSize items of defaultValue when the key is missing.</summary>
+	public static string[] GetStringArray(string key, string defaultValue, int defaultSize)
+	{
+		return PlayerPrefs.HasKey(key) ? GetStringArray(key) : Enumerable.Repeat(defaultValue, defaultSize).ToArray();
+	}
+
 	public static bool SetIntArray(string key, int[] array)
 	{
 		return SetStringArray(key, array.Select(i => i.ToString()).ToArray());
