@@ -128,8 +128,8 @@ public class StoreItemManager : MonoBehaviour {
         LockerButton.SetActive(!currentItem.IsBought);
         if (myStoreMode == StoreMode.Soccer)
         {   
-            // Without a displayObj, the old preview is still destroyed and no new preview is shown.
             currentItemIndexSoccer = System.Convert.ToInt32(nameSplit[1]);
+            // Without a displayObj, the old preview is still destroyed and no new preview is shown.
             if(obj)
             {
                 currentStoreItem= Instantiate(obj, new Vector3(5f, 0, 0), Quaternion.identity) as GameObject;
