@@ -82,8 +82,8 @@ public class SoccerManager : MonoBehaviour {
 		}
 
 		if( liveSoccers .Count > 0 ) {
-			foreach( Transform ad in liveSoccers ) {
-				PoolManager.Pools[ "Pool" ].Despawn( ad );
+			foreach( Transform soccer in liveSoccers ) {
+				PoolManager.Pools[ "Pool" ].Despawn( soccer );
 			}
 			
 			liveSoccers.Clear();

@@ -30,8 +30,8 @@ public class TeamSelectionManager : MonoBehaviour {
 		_myCenterOnChild = myCenterOnChild;
 	}
 
-	public static void SetAllCountryTransform(UICenterOnClick[] aa){
-		_allCountries = aa;
+	public static void SetAllCountryTransform(UICenterOnClick[] allCountries){
+		_allCountries = allCountries;
 	}
 	
 	public static void SelectRandomTeam(){

@@ -262,14 +262,14 @@ public class WorldCupManager : MonoBehaviour {
 	/// <summary>
 	/// Shuffles in place and returns the same array.
 	/// </summary>
-	private static string[] RandomArray(string[] ss){		
-		for (int i=0;i<ss.Length;i++){
-			int j = Random.Range(0,ss.Length);
-			string c1 = ss[i];
-			ss[i] = ss[j];
-			ss[j] = c1;
+	private static string[] RandomArray(string[] array){		
+		for (int i=0;i<array.Length;i++){
+			int j = Random.Range(0,array.Length);
+			string c1 = array[i];
+			array[i] = array[j];
+			array[j] = c1;
 		}		
-		return ss;
+		return array;
 	}
 	
 	/// <summary>
@@ -324,9 +324,9 @@ public class WorldCupManager : MonoBehaviour {
 		teams1[0] = playerCountry;
 	}
 
-	public static int IndexOfArray(string s,string[] sss){
-		for (int i=0;i<sss.Length;i++){
-			if (sss[i]==s){
+	public static int IndexOfArray(string s,string[] array){
+		for (int i=0;i<array.Length;i++){
+			if (array[i]==s){
 				return i;
 			}
 		}
@@ -343,15 +343,15 @@ public class WorldCupManager : MonoBehaviour {
 			r[i] = randomCountries[i];
 		}
 		r = RandomArray (r);
-		int ii = IndexOfArray(playerCountry,r);		
+		int playerIndex = IndexOfArray(playerCountry,r);		
 		if (Random.Range(0,2)==0){
 			string t = r[0];
-			r[0] = r[ii];
-			r[ii] = t;
+			r[0] = r[playerIndex];
+			r[playerIndex] = t;
 		}else{
 			string t = r[1];
-			r[1] = r[ii];
-			r[ii] = t;
+			r[1] = r[playerIndex];
+			r[playerIndex] = t;
 		}		
 		
 		// Sprite names are the country names themselves; a name missing from countryNames leaves
