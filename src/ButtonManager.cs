@@ -79,8 +79,7 @@ public class ButtonManager : MonoBehaviour
     /// </summary>
     IEnumerator PlayReadyGoAnimation()
     {
-        float t = 0.3f;
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(0.3f);
         DisplayManager.ShowLabel(LabelType.ReadyGo, "Ready",240f);
         MasterAudio.PlaySound("Ready");
         yield return new WaitForSeconds(1f);

@@ -117,8 +117,7 @@ public class SoccerManagerArcade : MonoBehaviour {
         // Force ramps from 600 at the start to 1000 at 360s and then holds, because Lerp clamps t
         // to 0..1. The result is drawn from the 50 below it: at 180s, 800 gives 750..800.
         float force = Mathf.Lerp(600 , 1000f, GameManager.playingTime/(360f));
-        float x = Random.Range(force-50f, force);
-        return x;
+        return Random.Range(force-50f, force);
     }
 
     /// <summary>

@@ -125,8 +125,7 @@ public class SoccerManagerTimeLimited : MonoBehaviour {
         // Force ramps from 600 to 1000 over 360s of play, clamped after that, then drawn from the
         // 50 below: at 90s, 700 gives 650..700.
         float force = Mathf.Lerp(600 , 1000f, GameManager.playingTime/(360f));
-        float x = Random.Range(force-50f, force);
-        return x;
+        return Random.Range(force-50f, force);
     }
 
     /// <summary>
