@@ -35,7 +35,7 @@ public class GameManager : MonoBehaviour {
 		PoolManager.Pools["Pool"].Spawn("Player_01_Algeria", Vector3.zero , Quaternion.identity);
 
 		// The screen never dims while this runs.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 
